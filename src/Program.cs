@@ -67,13 +67,16 @@ namespace usbtester_console
                 // visible.
                 Console.WriteLine(ex.ToString());
             }
+            finally
+            {
+                mCashDrawer.Dispose();
+            }
         }
 
         private static void WaitForDrawerClose()
         {
             int status;
-            // Only a closed reading (0) ends this loop; a reading of -1 keeps it polling every
-            // DELAY ms.
+            // A closed reading (0) or a lost drawer (-1) ends this loop; it polls every DELAY ms.
             do
             {
                 status = mCashDrawer.DrawerStatus();
@@ -83,14 +86,14 @@ namespace usbtester_console
                     Console.WriteLine("\twaiting for user to close the drawer . . .");
                 }
                 System.Threading.Thread.Sleep(DELAY);
-            } while (status != 0);
+            } while (status == 1);
             //tell driver to release USB cable
             mCashDrawer.Dispose();
 
-            // The loop exit guarantees status is 0 here, so this always prints "drawer is
-            // closed!".
+            // status is 0 (closed) or -1 (drawer lost) here; this prints which.
             DisplayDrawerStatus(status);
-            Console.WriteLine("The user has closed the drawer");
+            if (status == 0)
+                Console.WriteLine("The user has closed the drawer");
             // In DEV the window stays visible, so this pause keeps the final messages on screen
             // for DELAY * 6 = 1800 ms.
             if (DEV)
