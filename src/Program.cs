@@ -49,7 +49,7 @@ namespace usbtester_console
                         break;
                     case 0:
                         //drawer is closed. open drawer
-                        int x = mCashDrawer.OpenDrawer();
+                        mCashDrawer.OpenDrawer();
                         Console.WriteLine("Open Command Sent!");
                         // give the drawer time to open:
                         System.Threading.Thread.Sleep(DELAY);
